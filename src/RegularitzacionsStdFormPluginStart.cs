@@ -1,6 +1,7 @@
 namespace MyApp.Regularitzacions.StdFormPlugin;
 
 using FluentValidation;
+using MyApp.Regularitzacions.StdFormPlugin.Components;
 using Microsoft.Extensions.DependencyInjection;
 
 /// <summary>
@@ -15,6 +16,8 @@ public static class RegularitzacionsStdFormPluginStart
         services.AddMediatR(cfg => cfg.RegisterServicesFromAssembly(assembly));
         services.AddValidatorsFromAssembly(assembly, includeInternalTypes: true);
         services.AddLocalization();
+        services.AddTransient<RegularitzacioFormController>();
+        services.AddTransient<RegularitzacioArticleFormController>();
         return services;
     }
 }

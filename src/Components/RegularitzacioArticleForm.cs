@@ -11,7 +11,6 @@ namespace MyApp.Regularitzacions.StdFormPlugin.Components
     using Blazored.FluentValidation;
     using MyApp.BlazorComponents;
     using MyApp.BlazorComponents.DialogsWindows;
-    using MyApp.BlazorComponents.DataGrid;
     using MyApp.BlazorComponents.Navigation;
     using MyApp.Common;
     using MyApp.Application.Features.ExistenciaSerieLotFeatures.Projections;
