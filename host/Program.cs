@@ -7,6 +7,8 @@ using MyApp.Regularitzacions.Host.Components;
 using MyApp.Regularitzacions.StdFormPlugin;
 
 var builder = WebApplication.CreateBuilder(args);
+// Els fitxers estàtics dels projectes i paquets (blazor.web.js, _content/...) també fora de Development.
+builder.WebHost.UseStaticWebAssets();
 builder.Services.AddRazorComponents().AddInteractiveServerComponents();
 builder.Services.AddDbContextFactory<MyAppDbContext>(o =>
     o.UseSqlite(builder.Configuration.GetConnectionString("Regularitzacions")));
