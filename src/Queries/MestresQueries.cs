@@ -27,8 +27,8 @@ internal class MestresQueriesHandler(IDbCtxWrapperFactory dbCtxWrapperFactory) :
     IRequestHandler<ObtenirSerieLotsReq, List<SerieLotMinimalRes>>,
     IRequestHandler<ObtenirExistenciaArticleReq, decimal>
 {
-    internal static IQueryable<ArticleRegularitzacioMinimalRes> Articles(IDbCtxWrapper ctx) =>
-        ctx.Query<Article>().OrderBy(a => a.CodiArticle).Select(a => new ArticleRegularitzacioMinimalRes(
+    internal static IQueryable<ArticleRegularitzacioMinimalRes> Articles(IDbCtxWrapper ctx, string codiArticle = null) =>
+        ctx.Query<Article>().Where(a => codiArticle == null || a.CodiArticle == codiArticle).OrderBy(a => a.CodiArticle).Select(a => new ArticleRegularitzacioMinimalRes(
             a.CodiArticle, a.NomArticle, a.CodiFamilia, a.CodiUnitatArticle, a.CodiTipusSerial, a.PreuCostMig));
 
     internal static IQueryable<ExistenciaSerieLot> Existencies(IDbCtxWrapper ctx, string codiArticle, string codiMagatzem) =>

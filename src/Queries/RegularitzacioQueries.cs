@@ -58,7 +58,7 @@ internal class RegularitzacioQueriesHandler(IDbCtxWrapperFactory dbCtxWrapperFac
         var regularitzacio = await ctx.FindAsync<Regularitzacio>(req.KeyDoc);
         var linia = regularitzacio?.Articles.FirstOrDefault(a => a.Linia == req.Linia);
         if (linia is null) return null;
-        var article = await MestresQueriesHandler.Articles(ctx).FirstOrDefaultAsync(a => a.CodiArticle == linia.CodiArticle, cancellationToken);
+        var article = await MestresQueriesHandler.Articles(ctx, linia.CodiArticle).FirstOrDefaultAsync(cancellationToken);
         var existencies = await MestresQueriesHandler.Existencies(ctx, linia.CodiArticle, regularitzacio.CodiMagatzem).ToListAsync(cancellationToken);
         var serieLot = existencies.Where(e => linia.CodiSerieLot != string.Empty && e.CodiSerieLot == linia.CodiSerieLot)
             .Select(e => new SerieLotMinimalRes(e.CodiSerieLot, e.Existencia)).FirstOrDefault();
