@@ -1,6 +1,7 @@
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using MyApp.Domain.Entities;
 using MyApp.Regularitzacions.StdFormPlugin.Data.Requests;
 
 namespace Tests;
@@ -31,7 +32,7 @@ public class CommandTests
         var altraSerie = await AltaDocument("B");
 
         using var db = _services.Db();
-        var codis = await db.Set<MyApp.Domain.Entities.Regularitzacio>().OrderBy(r => r.KeyDoc).Select(r => new { r.KeyDoc, r.CodiRegularitzacio }).ToListAsync();
+        var codis = await db.Set<Regularitzacio>().OrderBy(r => r.KeyDoc).Select(r => new { r.KeyDoc, r.CodiRegularitzacio }).ToListAsync();
         Assert.Equal([(primer, 1), (segon, 2), (altraSerie, 1)], codis.Select(c => (c.KeyDoc, c.CodiRegularitzacio)));
     }
 
@@ -45,7 +46,7 @@ public class CommandTests
         Assert.True(res.Succeeded);
         Assert.Equal("Operació realitzada correctament", res.Data.ResultMessage);
         using var db = _services.Db();
-        var doc = await db.FindAsync<MyApp.Domain.Entities.Regularitzacio>(keyDoc);
+        var doc = await db.FindAsync<Regularitzacio>(keyDoc);
         Assert.Equal(("Inventari", new DateTime(2026, 4, 2), "M2", "Revisat"), (doc.Referencia, doc.Data, doc.CodiMagatzem, doc.Notes));
     }
 
@@ -59,7 +60,7 @@ public class CommandTests
 
         Assert.True(res.Succeeded);
         using var db = _services.Db();
-        Assert.Equal(0, await db.Set<MyApp.Domain.Entities.Regularitzacio>().CountAsync());
+        Assert.Equal(0, await db.Set<Regularitzacio>().CountAsync());
         Assert.Equal(0, await db.Database.SqlQueryRaw<int>("SELECT COUNT(*) AS Value FROM RegularitzacioArticle").SingleAsync());
     }
 
@@ -72,7 +73,7 @@ public class CommandTests
         Assert.Equal(2, await AltaLinia(keyDoc, "A2"));
 
         using var db = _services.Db();
-        var linia = (await db.FindAsync<MyApp.Domain.Entities.Regularitzacio>(keyDoc)).Articles.Single(a => a.Linia == 2);
+        var linia = (await db.FindAsync<Regularitzacio>(keyDoc)).Articles.Single(a => a.Linia == 2);
         Assert.Equal(("A2", 5m, 1.5m), (linia.CodiArticle, linia.Quantitat2, linia.PercentCostMig));
     }
 
@@ -87,7 +88,7 @@ public class CommandTests
         Assert.True(res.Succeeded);
         Assert.Equal(linia, res.Data.PkeysReq.Linia);
         using var db = _services.Db();
-        var desada = (await db.FindAsync<MyApp.Domain.Entities.Regularitzacio>(keyDoc)).Articles.Single();
+        var desada = (await db.FindAsync<Regularitzacio>(keyDoc)).Articles.Single();
         Assert.Equal(("A2", "L1", -2m), (desada.CodiArticle, desada.CodiSerieLot, desada.Quantitat2));
     }
 
@@ -102,7 +103,7 @@ public class CommandTests
 
         Assert.True(res.Succeeded);
         using var db = _services.Db();
-        Assert.Equal([segona], (await db.FindAsync<MyApp.Domain.Entities.Regularitzacio>(keyDoc)).Articles.Select(a => a.Linia));
+        Assert.Equal([segona], (await db.FindAsync<Regularitzacio>(keyDoc)).Articles.Select(a => a.Linia));
     }
 
     [Fact]
@@ -116,7 +117,7 @@ public class CommandTests
         Assert.Equal((false, -1, "La petició no és vàlida"), (alta.Succeeded, alta.Data.ResultCode, alta.Data.ResultMessage));
         Assert.Equal((false, -1), (linia.Succeeded, linia.Data.ResultCode));
         using var db = _services.Db();
-        Assert.Empty((await db.Set<MyApp.Domain.Entities.Regularitzacio>().SingleAsync()).Articles);
+        Assert.Empty((await db.Set<Regularitzacio>().SingleAsync()).Articles);
     }
 
     [Fact]
@@ -163,6 +164,6 @@ public class CommandTests
 
         Assert.Equal((false, -2, "Error de la base de dades"), (res.Succeeded, res.Data.ResultCode, res.Data.ResultMessage));
         using var check = _services.Db();
-        Assert.Single((await check.FindAsync<MyApp.Domain.Entities.Regularitzacio>(keyDoc)).Articles);
+        Assert.Single((await check.FindAsync<Regularitzacio>(keyDoc)).Articles);
     }
 }
