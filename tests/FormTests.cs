@@ -129,7 +129,9 @@ public class FormTests : BunitContext
     public async Task AddLine_PickingAnArticleFillsItAndSaveShowsItInTheGrid()
     {
         var keyDoc = await Document();
-        var form = await ObrirArticles(Obrir(keyDoc));
+        var form = Obrir(keyDoc);
+        await form.Find("input[name=referencia_textbox]").ChangeAsync(new ChangeEventArgs { Value = "Recompte" });
+        await ObrirArticles(form);
 
         await Boto(form, "Nou");
         await Triar(form, "codiarticle_combobox", "A1 Cargol");
@@ -140,27 +142,36 @@ public class FormTests : BunitContext
         form.WaitForAssertion(() => Assert.Equal(["1|A1|Cargol||UN|-3.0"], Files(form)));
         Assert.Empty(form.FindAll(".ads-form-popup"));
         Assert.Equal(1.5m, (await LiniaDesada(keyDoc)).PercentCostMig);
+        // The header's unsaved change outlives the refresh that follows the line's save.
+        await form.FindAll("button.tab").Single(b => b.TextContent == "Formulari").ClickAsync(new());
+        Assert.Equal("Recompte", Valor(form, "referencia_textbox"));
     }
 
     [Fact]
     public async Task ChangeLine_SavesIt()
     {
         var keyDoc = await Document("A1");
+        // Its lot L9 has no stock row in the warehouse.
+        await Services.Send(new ModificarRegularitzacioArticleReq { KeyDoc = keyDoc, Linia = 1, CodiArticle = "A2", Descripcio = "Vi", CodiUnitatArticle = "AMP", CodiSerieLot = "L9", Quantitat2 = 5 });
         var form = await ObrirArticles(Obrir(keyDoc));
 
         await form.Find("table.grid-articles tbody tr").ClickAsync(new());
         await form.Find("input[name=quantitat2_spinedit]").ChangeAsync(new ChangeEventArgs { Value = "7" });
         await GuardarLinia(form);
 
-        form.WaitForAssertion(() => Assert.Equal(["1|A1|Cargol||UN|7.0"], Files(form)));
-        Assert.Equal(7, (await LiniaDesada(keyDoc)).Quantitat2);
+        form.WaitForAssertion(() => Assert.Equal(["1|A2|Vi|L9|AMP|7.0"], Files(form)));
+        Assert.Equal((7m, "L9"), ((await LiniaDesada(keyDoc)).Quantitat2, (await LiniaDesada(keyDoc)).CodiSerieLot));
     }
 
     [Fact]
     public async Task DeleteLine_AfterConfirmingRemovesIt()
     {
-        var keyDoc = await Document("A1");
+        var keyDoc = await Document("A1", "A1");
         var form = await ObrirArticles(Obrir(keyDoc));
+        // Line 2 is deleted elsewhere: its row, still listed, opens nothing.
+        await Services.Send(new EliminarRegularitzacioArticleReq { KeyDoc = keyDoc, Linia = 2 });
+        await form.FindAll("table.grid-articles tbody tr")[1].ClickAsync(new());
+        Assert.Empty(form.FindAll(".ads-form-popup"));
 
         await form.Find("table.grid-articles tbody tr").ClickAsync(new());
         await Boto(form, "Eliminar", ".ads-form-popup");

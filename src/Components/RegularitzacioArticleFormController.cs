@@ -44,13 +44,14 @@ public class RegularitzacioArticleFormController(IMediator mediator, IStringLoca
     #region Methods
 
     /// <summary>
-    /// Obre el formulari amb la línia indicada; 0 per a una de nova.
+    /// Obre el formulari amb la línia indicada; 0 per a una de nova. Una línia que ja no existeix no s'obre.
     /// </summary>
     public async Task ObrirAsync(int linia)
     {
         ModelCarregat = linia == 0
             ? new RegularitzacioArticleModel { KeyDoc = RootModel.KeyDoc }
             : await mediator.Send(new ObtenirRegularitzacioArticleReq(RootModel.KeyDoc, linia));
+        if (ModelCarregat is null) return;
         EditModel = ModelCarregat with { };
         ActiveTabIndex = 0;
         _popupVisible = true;

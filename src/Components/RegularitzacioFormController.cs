@@ -44,7 +44,15 @@ public class RegularitzacioFormController(IMediator mediator, IStringLocalizer<R
         EditModel = ModelCarregat is null ? null : ModelCarregat with { };
     });
 
-    public Task RefreshFormAsync() => CarregarAsync(RootModel.KeyDoc);
+    /// <summary>
+    /// Torna a carregar la regularització; els canvis sense guardar de la capçalera es mantenen.
+    /// </summary>
+    public async Task RefreshFormAsync()
+    {
+        var editModel = HiHaCanvis ? EditModel : null;
+        await CarregarAsync(RootModel.KeyDoc);
+        if (editModel is not null) EditModel = editModel;
+    }
 
     public string SetejaToolbarTitle() => EsNou
         ? BuscarTrad("Nova regularització")

@@ -60,8 +60,8 @@ internal class RegularitzacioQueriesHandler(IDbCtxWrapperFactory dbCtxWrapperFac
         if (linia is null) return null;
         var article = await MestresQueriesHandler.Articles(ctx, linia.CodiArticle).FirstOrDefaultAsync(cancellationToken);
         var existencies = await MestresQueriesHandler.Existencies(ctx, linia.CodiArticle, regularitzacio.CodiMagatzem).ToListAsync(cancellationToken);
-        var serieLot = existencies.Where(e => linia.CodiSerieLot != string.Empty && e.CodiSerieLot == linia.CodiSerieLot)
-            .Select(e => new SerieLotMinimalRes(e.CodiSerieLot, e.Existencia)).FirstOrDefault();
+        var serieLot = string.IsNullOrEmpty(linia.CodiSerieLot) ? null : new SerieLotMinimalRes(linia.CodiSerieLot,
+            existencies.Where(e => e.CodiSerieLot == linia.CodiSerieLot).Sum(e => e.Existencia));
         return linia.ToModel(article, serieLot, existencies.Sum(e => e.Existencia));
     }
 }
