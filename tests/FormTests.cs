@@ -102,6 +102,8 @@ public class FormTests : BunitContext
         var keyDoc = await Document();
         var form = Obrir(keyDoc);
         Assert.True(form.Find("button[name=Guardar]").HasAttribute("disabled"));
+        // The saved document's codes can't be changed, so they are not offered for editing.
+        Assert.True(form.Find("input[name=codi_spinedit]").HasAttribute("readonly") && form.Find("input[name=exercici_spinedit]").HasAttribute("readonly"));
 
         await form.Find("input[name=referencia_textbox]").ChangeAsync(new ChangeEventArgs { Value = "Recompte" });
         Assert.False(form.Find("button[name=Guardar]").HasAttribute("disabled"));
