@@ -162,7 +162,8 @@ public class FormTests : BunitContext
         await GuardarLinia(form);
 
         form.WaitForAssertion(() => Assert.Equal(["1|A2|Vi|L9|AMP|7.0"], Files(form)));
-        Assert.Equal((7m, "L9"), ((await LiniaDesada(keyDoc)).Quantitat2, (await LiniaDesada(keyDoc)).CodiSerieLot));
+        var desada = await LiniaDesada(keyDoc);
+        Assert.Equal((7m, "L9"), (desada.Quantitat2, desada.CodiSerieLot));
     }
 
     [Fact]
