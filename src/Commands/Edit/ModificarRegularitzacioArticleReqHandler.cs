@@ -138,9 +138,9 @@ internal class ModificarRegularitzacioArticleReqHandler : ModificarReqHandlerBas
 
 
     private RegularitzacioArticle ModificarArticle(
-                                                Regularitzacio Regularitzacio,                                                ModificarRegularitzacioArticleReq req)
+                                                Regularitzacio regularitzacio,                                                ModificarRegularitzacioArticleReq req)
     {
-        return Regularitzacio.ModificarArticle(
+        return regularitzacio.ModificarArticle(
                                 req.Linia, 
                                 req.CodiArticle, 
                                 req.Descripcio, 
