@@ -48,10 +48,11 @@ public class RegularitzacioArticleFormController(IMediator mediator, IStringLoca
     /// </summary>
     public async Task ObrirAsync(int linia)
     {
-        ModelCarregat = linia == 0
+        var model = linia == 0
             ? new RegularitzacioArticleModel { KeyDoc = RootModel.KeyDoc }
             : await mediator.Send(new ObtenirRegularitzacioArticleReq(RootModel.KeyDoc, linia));
-        if (ModelCarregat is null) return;
+        if (model is null) return;
+        ModelCarregat = model;
         EditModel = ModelCarregat with { };
         ActiveTabIndex = 0;
         _popupVisible = true;
